@@ -1,0 +1,18 @@
+using System;
+using Excel;
+
+namespace Baterie2
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Console.WriteLine("hi");
+            BateryEnviroment env = new BateryEnviroment();
+            Zpracovani z1 = new Zpracovani(env);
+            z1.loadFile();
+            z1.processFile();
+            z1.closeDoc();
+        }
+    }
+}
