@@ -1,5 +1,5 @@
 using System;
-using Excel;
+using ExcelDataReader;
 
 namespace Baterie2
 {

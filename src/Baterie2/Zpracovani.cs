@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
-using Excel;
+using ExcelDataReader;
 
 namespace Baterie2
 {
@@ -24,6 +24,7 @@ namespace Baterie2
         public void loadFile()
         {
             var stream = File.Open("document_user1.xlsx", FileMode.Open, FileAccess.Read);
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream);
             doc = excelReader.AsDataSet();
             dt = doc.Tables[0];
