@@ -12,6 +12,7 @@ namespace Baterie2
             Zpracovani z1 = new Zpracovani(env);
             z1.loadFile();
             z1.processFile();
+            z1.testProcess();
             z1.closeDoc();
         }
     }

@@ -31,6 +31,13 @@ namespace Baterie2.Tests
         }
 
         [Fact]
+        public void KumulativniMaximumAMinimumVzorku()
+        {
+            // soucty sloupce B: -2 -5 -6 -4 -1 3 4 2 5 7 6 8
+            Assert.Contains("Celkove dosazene maximu: 8 v kroku: 12 celkove dosazene minimum: -6v kroku: 3", spustMain());
+        }
+
+        [Fact]
         public void SpatneZadaniUkonciProgramSKodem1()
         {
             var start = new ProcessStartInfo("dotnet", typeof(Program).Assembly.Location)
