@@ -34,7 +34,7 @@ namespace Baterie2
             {
             Console.WriteLine("Parametry PRVNI baterie: ");
             batery1 = nactiBaterii();
-            batery2 = new Baterie(batery1.spodniHladina, batery1.maxNabiti,batery1.minNabiti,batery1.zakladni_hodnota,batery1.spodniHladina);
+            batery2 = new Baterie(batery1.spodniHladina, batery1.maxNabiti,batery1.minNabiti,batery1.zakladni_hodnota,batery1.hladinaPrepnuti);
             }
         private Baterie nactiBaterii()
             {

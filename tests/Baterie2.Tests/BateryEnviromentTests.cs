@@ -9,7 +9,7 @@ namespace Baterie2.Tests
         private readonly StringWriter output = new StringWriter();
         private readonly BateryEnviroment env;
 
-        // baterie 1: prepnuti 4, baterie 2: prepnuti 2 (spodni level prvni), obe max 8, min 0, nabiti 5
+        // obe baterie: spodni 2, prepnuti 4, max 8, min 0, nabiti 5
         public BateryEnviromentTests()
         {
             Console.SetIn(new StringReader(ProgramTests.Odpovedi));
@@ -34,7 +34,12 @@ namespace Baterie2.Tests
         [Fact]
         public void OdberJdeNadHladinouPrepnutiPakPodNiAzNakonecChybi()
         {
-            env.pullFromBateriesToOperator(-3); // druha nad svou hladinou prepnuti
+            env.pushToBateries(3);
+            env.pushToBateries(2);
+            env.pullFromBateriesToOperator(-3); // druha zustane nad hladinou prepnuti
+            env.pullFromBateriesToOperator(-2); // druha by klesla pod prepnuti 4, prvni ne
+            Assert.Equal("Baterie 1: 5, baterie 2: 5", env.getStatus());
+            env.pullFromBateriesToOperator(-3); // zadna nad prepnutim: druha k 2
             Assert.Equal("Baterie 1: 5, baterie 2: 2", env.getStatus());
             env.pullFromBateriesToOperator(-1); // prvni nad svou hladinou prepnuti
             Assert.Equal("Baterie 1: 4, baterie 2: 2", env.getStatus());
