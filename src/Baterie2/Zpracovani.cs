@@ -73,7 +73,7 @@ namespace Baterie2
         public void testProcess()
         {
             // promemne pro kontrolu minimalni a maximalni hodnoty
-            var minHladina = 2.0;
+            var minHladina = double.MaxValue;
             var maxHladina = 0.0;
             var minIndex = 0;
             var maxIndex = 0;
