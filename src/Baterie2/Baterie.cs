@@ -13,9 +13,9 @@ namespace Baterie2
         // flag je zde pro to, ze pokud je baterie uvolnena a po zbytek kroku zustane stejna, tak se hodnota pri odebirani nebude menit
     public bool usedNow= false;
     
-    public Baterie(double kapacita, double maxNabiti, double minNabiti, double zakladni_hodnota, double hladinaPrepnuti)
+    public Baterie(double spodniHladina, double maxNabiti, double minNabiti, double zakladni_hodnota, double hladinaPrepnuti)
         {
-        spodniHladina = kapacita;
+        this.spodniHladina = spodniHladina;
         this.maxNabiti = maxNabiti;
         this.minNabiti = minNabiti;
         this.zakladni_hodnota = zakladni_hodnota;
