@@ -14,7 +14,7 @@ namespace Baterie2
         // Enviroment
         private BateryEnviroment env;
 
-        // Constructor s tim, ze chci predat objekt (env:BateryObject) aby se dostal dovnitr
+        // Constructor s tim, ze chci predat objekt (env:BateryEnviroment) aby se dostal dovnitr
         public Zpracovani(BateryEnviroment env)
         {
             this.env = env;
