@@ -38,7 +38,6 @@ namespace Baterie2
                 // pri kazdem kroku musim uvolnit baterie
                 env.setNewStep();
 
-                var a = dt.Rows[i][0];
                 var v = double.Parse(dt.Rows[i][1].ToString());
                 v = v*-1; /// nasledne nabijeni (pozn. pro PNO DT nema smysl)
 
@@ -81,7 +80,6 @@ namespace Baterie2
             var celkovyOdber = 0.0;
             for (int i = 1; i < dt.Rows.Count; i++)
             {
-                var a = dt.Rows[i][0];
                 celkovyOdber = celkovyOdber + double.Parse(dt.Rows[i][1].ToString());
                 if (celkovyOdber > maxHladina)
                 {
